@@ -1,0 +1,54 @@
+using System;
+using UnityEngine;
+
+public class projectileMovement : MonoBehaviour
+{
+	public GameObject PlayerObject;
+	public GameObject Collision;
+	public Rigidbody2D TempRB;
+	public GameObject weaponDust;
+	public GameObject weaponParticle;
+	public int Speed = 2;
+	public int Life = 1;
+	private UnityEngine.Random rand;
+	private int i = 1;
+	private int Initiate = 1;
+	
+	public virtual void Start()
+	{
+		UnityEngine.Component playerShip = this.GetComponent("playerShip");
+		if (this.Life > 0)
+		{
+			UnityEngine.Object.Destroy(this.gameObject, this.Life);
+		}
+	}
+	
+	public virtual void Update()
+	{
+		if (this.Initiate == 1)
+		{
+			Vector3 up = Vector3.up;
+			this.Initiate = 0;
+		}
+		this.transform.Translate(Vector3.up * (Player.Speed + this.Speed) * Time.deltaTime);
+	}
+	
+	public virtual void OnTriggerEnter2D(Collider2D temp)
+	{
+		int num = 50;
+		int num2 = 10;
+		if (temp.gameObject.tag == "Destructible")
+		{
+			while (num >= 0)
+			{
+				UnityEngine.Object.Instantiate(this.weaponDust, this.transform.position, Quaternion.Euler(0, 0, this.transform.rotation.z * 180f + UnityEngine.Random.Range(-25f, 25f)));
+				num--;
+			}
+			while (num2 >= 0)
+			{
+				UnityEngine.Object.Instantiate(this.weaponParticle, this.transform.position, Quaternion.Euler(0f, 0f, UnityEngine.Random.Range(0f, 360f)));
+				num2--;
+			}
+		}
+	}
+}

@@ -3,43 +3,43 @@ using UnityEngine;
 public class energyEquip : MonoBehaviour
 {
 	public GameObject[] storage = new GameObject[8];
-	private GameObject b;
+	private GameObject equipSlot;
 	public GameObject bottomGUI;
 	public int equipped;
 	
 	public virtual void Start()
 	{
-		this.b = GameObject.Find("energyEquip");
-		int num = 0;
-		int num2 = 0;
-		while (num < this.storage.Length)
+		this.equipSlot = GameObject.Find("energyEquip");
+		int slot = 0;
+		int found = 0;
+		while (slot < this.storage.Length)
 		{
-			if (this.transform.position == this.storage[num].transform.position && num2 == 0)
+			if (this.transform.position == this.storage[slot].transform.position && found == 0)
 			{
-				((itemStorage)this.bottomGUI.GetComponent(typeof(itemStorage))).setArray1(num);
-				num2 = 1;
+				((itemStorage)this.bottomGUI.GetComponent(typeof(itemStorage))).setArray1(slot);
+				found = 1;
 			}
-			num++;
+			slot++;
 		}
 	}
 	
 	public virtual void OnMouseDown()
 	{
-		int num = 0;
-		int num2 = 0;
+		int slot = 0;
+		int found = 0;
 		if (itemStorage.energyEquip == 0)
 		{
-			while (num < itemStorage.itemArray.Length && num2 == 0)
+			while (slot < itemStorage.itemArray.Length && found == 0)
 			{
-				if (this.transform.position == this.storage[num].transform.position)
+				if (this.transform.position == this.storage[slot].transform.position)
 				{
-					itemStorage.itemArray[num] = 0;
+					itemStorage.itemArray[slot] = 0;
 					itemStorage.energyEquip = 1;
-					num2 = 1;
+					found = 1;
 				}
-				num++;
+				slot++;
 			}
-			this.transform.position = this.b.transform.position;
+			this.transform.position = this.equipSlot.transform.position;
 			this.equipped = 1;
 		}
 		else if (itemStorage.energyEquip == 1 && this.equipped == 1)

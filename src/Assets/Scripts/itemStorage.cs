@@ -34,18 +34,18 @@ public class itemStorage : MonoBehaviour
 	
 	public virtual int openSlot()
 	{
-		int num = 0;
-		int num2 = 0;
-		int num3 = 0;
-		while (num3 < itemArray.Length && num2 == 0)
+		int slot = 0;
+		int found = 0;
+		int i = 0;
+		while (i < itemArray.Length && found == 0)
 		{
-			if (itemArray[num3] == 0)
+			if (itemArray[i] == 0)
 			{
-				num = num3;
-				num2 = 1;
+				slot = i;
+				found = 1;
 			}
-			num3++;
+			i++;
 		}
-		return num;
+		return slot;
 	}
 }

@@ -14,44 +14,44 @@ public class oreSpawn : MonoBehaviour
 	public GameObject fluoriteOre;
 	private UnityEngine.Random rand;
 	
-	public virtual void OnTriggerEnter2D(Collider2D temp)
+	public virtual void OnTriggerEnter2D(Collider2D other)
 	{
-		if (temp.gameObject.tag == "Projectile")
+		if (other.gameObject.tag == "Projectile")
 		{
-			float num = UnityEngine.Random.Range(1f, 100f);
-			if (num <= 40f)
+			float roll = UnityEngine.Random.Range(1f, 100f);
+			if (roll <= 40f)
 			{
 				UnityEngine.Object.Instantiate(this.copperOre, this.transform.position, Quaternion.Euler(0f, 0f, UnityEngine.Random.Range(0f, 360f)));
 			}
-			if (num > 40f && num <= 60f)
+			if (roll > 40f && roll <= 60f)
 			{
 				UnityEngine.Object.Instantiate(this.silverOre, this.transform.position, Quaternion.Euler(0f, 0f, UnityEngine.Random.Range(0f, 360f)));
 			}
-			if (num > 60f && num <= 72f)
+			if (roll > 60f && roll <= 72f)
 			{
 				UnityEngine.Object.Instantiate(this.goldOre, this.transform.position, Quaternion.Euler(0f, 0f, UnityEngine.Random.Range(0f, 360f)));
 			}
-			if (num > 72f && num <= 81f)
+			if (roll > 72f && roll <= 81f)
 			{
 				UnityEngine.Object.Instantiate(this.diamondOre, this.transform.position, Quaternion.Euler(0f, 0f, UnityEngine.Random.Range(0f, 360f)));
 			}
-			if (num > 81f && num <= 89f)
+			if (roll > 81f && roll <= 89f)
 			{
 				UnityEngine.Object.Instantiate(this.uraniumOre, this.transform.position, Quaternion.Euler(0f, 0f, UnityEngine.Random.Range(0f, 360f)));
 			}
-			if (num > 89f && num <= 94f)
+			if (roll > 89f && roll <= 94f)
 			{
 				UnityEngine.Object.Instantiate(this.siliconOre, this.transform.position, Quaternion.Euler(0f, 0f, UnityEngine.Random.Range(0f, 360f)));
 			}
-			if (num > 94f && num <= 97f)
+			if (roll > 94f && roll <= 97f)
 			{
 				UnityEngine.Object.Instantiate(this.crystalOre, this.transform.position, Quaternion.Euler(0f, 0f, UnityEngine.Random.Range(0f, 360f)));
 			}
-			if (num > 97f && num <= 99f)
+			if (roll > 97f && roll <= 99f)
 			{
 				UnityEngine.Object.Instantiate(this.magnesiumOre, this.transform.position, Quaternion.Euler(0f, 0f, UnityEngine.Random.Range(0f, 360f)));
 			}
-			if (num > 99f && num <= 100f)
+			if (roll > 99f && roll <= 100f)
 			{
 				UnityEngine.Object.Instantiate(this.fluoriteOre, this.transform.position, Quaternion.Euler(0f, 0f, UnityEngine.Random.Range(0f, 360f)));
 			}

@@ -33,21 +33,21 @@ public class projectileMovement : MonoBehaviour
 		this.transform.Translate(Vector3.up * (Player.Speed + this.Speed) * Time.deltaTime);
 	}
 	
-	public virtual void OnTriggerEnter2D(Collider2D temp)
+	public virtual void OnTriggerEnter2D(Collider2D other)
 	{
-		int num = 50;
-		int num2 = 10;
-		if (temp.gameObject.tag == "Destructible")
+		int dust = 50;
+		int particles = 10;
+		if (other.gameObject.tag == "Destructible")
 		{
-			while (num >= 0)
+			while (dust >= 0)
 			{
 				UnityEngine.Object.Instantiate(this.weaponDust, this.transform.position, Quaternion.Euler(0, 0, this.transform.rotation.z * 180f + UnityEngine.Random.Range(-25f, 25f)));
-				num--;
+				dust--;
 			}
-			while (num2 >= 0)
+			while (particles >= 0)
 			{
 				UnityEngine.Object.Instantiate(this.weaponParticle, this.transform.position, Quaternion.Euler(0f, 0f, UnityEngine.Random.Range(0f, 360f)));
-				num2--;
+				particles--;
 			}
 		}
 	}

@@ -9,14 +9,14 @@ public class projectileSpawn : MonoBehaviour
 	public float FireRate;
 	public int Split;
 	public int Spread;
-	private float temp;
+	private float nextFire;
 	private int i;
 	
 	public virtual void Update()
 	{
-		if (Input.GetButton("Fire") && this.temp < Time.time)
+		if (Input.GetButton("Fire") && this.nextFire < Time.time)
 		{
-			this.temp = Time.time + 10f / this.FireRate;
+			this.nextFire = Time.time + 10f / this.FireRate;
 			if (this.Split == 0)
 			{
 				this.Spawn();

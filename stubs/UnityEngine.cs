@@ -131,7 +131,6 @@ namespace UnityEngine
 	{
 		public GameObject gameObject;
 		public Transform transform => this.gameObject.transform;
-		public Component GetComponent(string type) => this.gameObject.components.Find(c => c.GetType().Name == type);
 	}
 
 	public class MonoBehaviour : Component
@@ -162,7 +161,7 @@ namespace UnityEngine
 	{
 	}
 
-	public class Random
+	public static class Random
 	{
 		private static System.Random source = new System.Random();
 

@@ -12,7 +12,6 @@ public class oreSpawn : MonoBehaviour
 	public GameObject crystalOre;
 	public GameObject magnesiumOre;
 	public GameObject fluoriteOre;
-	private UnityEngine.Random rand;
 	
 	public virtual void OnTriggerEnter2D(Collider2D other)
 	{

@@ -10,13 +10,10 @@ public class projectileMovement : MonoBehaviour
 	public GameObject weaponParticle;
 	public int Speed = 2;
 	public int Life = 1;
-	private UnityEngine.Random rand;
-	private int i = 1;
 	private int Initiate = 1;
 	
 	public virtual void Start()
 	{
-		UnityEngine.Component playerShip = this.GetComponent("playerShip");
 		if (this.Life > 0)
 		{
 			UnityEngine.Object.Destroy(this.gameObject, this.Life);
@@ -27,7 +24,6 @@ public class projectileMovement : MonoBehaviour
 	{
 		if (this.Initiate == 1)
 		{
-			Vector3 up = Vector3.up;
 			this.Initiate = 0;
 		}
 		this.transform.Translate(Vector3.up * (Player.Speed + this.Speed) * Time.deltaTime);

@@ -10,7 +10,6 @@ public class projectileSpawn : MonoBehaviour
 	public int Split;
 	public int Spread;
 	private float nextFire;
-	private int i;
 	
 	public virtual void Update()
 	{

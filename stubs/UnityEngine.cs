@@ -112,7 +112,7 @@ namespace UnityEngine
 			return component;
 		}
 
-		public Component GetComponent(Type type) => this.components.Find(type.IsInstanceOfType);
+		public T GetComponent<T>() where T : Component => this.components.OfType<T>().FirstOrDefault();
 
 		public static GameObject Find(string name) => PlayerLoop.level.Find(g => g.name == name);
 

@@ -9,7 +9,7 @@ using Xunit;
 // A test a job of the game, through mainLevel as the example lays it out and plays it.
 public class JobTests
 {
-	private static projectileSpawn Gun => (projectileSpawn)GameObject.Find("ship").GetComponent(typeof(projectileSpawn));
+	private static projectileSpawn Gun => GameObject.Find("ship").GetComponent<projectileSpawn>();
 
 	private static GameObject[] All(string name) => PlayerLoop.level.Where(g => g.name == name).ToArray();
 

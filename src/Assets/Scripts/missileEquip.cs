@@ -16,7 +16,7 @@ public class missileEquip : MonoBehaviour
 		{
 			if (this.transform.position == this.storage[slot].transform.position && found == 0)
 			{
-				((itemStorage)this.bottomGUI.GetComponent(typeof(itemStorage))).setArray1(slot);
+				this.bottomGUI.GetComponent<itemStorage>().setArray1(slot);
 				found = 1;
 			}
 			slot++;
@@ -44,8 +44,8 @@ public class missileEquip : MonoBehaviour
 		}
 		else if (itemStorage.missileEquip == 1 && this.equipped == 1)
 		{
-			this.transform.position = this.storage[((itemStorage)this.bottomGUI.GetComponent(typeof(itemStorage))).openSlot()].transform.position;
-			((itemStorage)this.bottomGUI.GetComponent(typeof(itemStorage))).setArray1(((itemStorage)this.bottomGUI.GetComponent(typeof(itemStorage))).openSlot());
+			this.transform.position = this.storage[this.bottomGUI.GetComponent<itemStorage>().openSlot()].transform.position;
+			this.bottomGUI.GetComponent<itemStorage>().setArray1(this.bottomGUI.GetComponent<itemStorage>().openSlot());
 			itemStorage.missileEquip = 0;
 			this.equipped = 0;
 		}

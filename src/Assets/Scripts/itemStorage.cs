@@ -15,8 +15,7 @@ public class itemStorage : MonoBehaviour
 		energyEquip = 0;
 		missileEquip = 0;
 		
-		int i;
-		for (i = 0; i <= 7; i++)
+		for (int i = 0; i < itemArray.Length; i++)
 		{
 			itemArray[i] = 0;
 		}

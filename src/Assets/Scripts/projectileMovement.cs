@@ -10,7 +10,6 @@ public class projectileMovement : MonoBehaviour
 	public GameObject weaponParticle;
 	public int Speed = 2;
 	public int Life = 1;
-	private int Initiate = 1;
 	
 	public virtual void Start()
 	{
@@ -22,10 +21,6 @@ public class projectileMovement : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		if (this.Initiate == 1)
-		{
-			this.Initiate = 0;
-		}
 		this.transform.Translate(Vector3.up * (Player.Speed + this.Speed) * Time.deltaTime);
 	}
 	
